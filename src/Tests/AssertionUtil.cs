@@ -207,5 +207,29 @@ namespace SimpleVectorMatrixPlayground.Tests
                     m33Exp + "Expected values: " + Environment.NewLine + m33Act);
             }
         }
+
+        /// <summary>
+        /// Runs the action: one success step when it throws a T, one failure step when it throws
+        /// nothing or another exception.
+        /// </summary>
+        public void AssertException<T>(Action action) where T : Exception
+        {
+            try
+            {
+                action();
+            }
+            catch (T)
+            {
+                testHandler.TestStepSuccess();
+                return;
+            }
+            catch (Exception e)
+            {
+                testHandler.TestStepFail("AssertException: Actual exception = " + e.GetType().Name + ", Expected exception = " + typeof(T).Name);
+                return;
+            }
+
+            testHandler.TestStepFail("AssertException: No exception thrown, Expected exception = " + typeof(T).Name);
+        }
     }
 }
