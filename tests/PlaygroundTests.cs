@@ -83,6 +83,15 @@ namespace SimpleVectorMatrixPlayground
         }
 
         [Fact]
+        public void Vector3InstanceProjectedLengthMatchesStatic()
+        {
+            Vector3 a = Vector3.Create(2, 0, 0);
+            Vector3 v = Vector3.Create(3, 4, 0);
+
+            Assert.Equal(Vector3.GetProjectedVectorLength(a, v), a.GetProjectedVectorLength(v));
+        }
+
+        [Fact]
         public void MatrixAccessRejectsNegativeIndices()
         {
             Matrix2x2 m2 = Matrix2x2.Create();

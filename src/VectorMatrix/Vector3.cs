@@ -330,13 +330,9 @@ namespace SimpleVectorMatrixPlayground.VectorMatrix
             return DotProduct(a, b) / a.GetLength();
         }
 
-        /// <summary>
-        /// Unlike the static overload, this divides by the length of the argument, so it projects
-        /// this vector onto v.
-        /// </summary>
         public double GetProjectedVectorLength(Vector3 v)
         {
-            return DotProduct(this, v) / v.GetLength();
+            return GetProjectedVectorLength(this, v);
         }
 
         public static Vector3 GetProjectedVector(Vector3 a, Vector3 b)
