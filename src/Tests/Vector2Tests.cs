@@ -347,7 +347,7 @@ namespace SimpleVectorMatrixPlayground.Tests
 
             // vector with itself
             Assert.AssertEqual(
-                Vector2.DotProduct(Vector2.Create(), Vector2.Create()),
+                Vector2.PerpDotProduct(Vector2.Create(), Vector2.Create()),
                 0
             );
 
@@ -904,17 +904,17 @@ namespace SimpleVectorMatrixPlayground.Tests
             );
             Assert.AssertEqual(
                 Vector2.Create(-1, 0).GetPolarAngle(),
-                -0.5 * Math.PI,
+                1 * Math.PI,
                 0.00001
             );
             Assert.AssertEqual(
                 Vector2.Create(1, 0).GetPolarAngle(),
-                0.5 * Math.PI,
+                0,
                 0.00001
             );
             Assert.AssertEqual(
                 Vector2.Create(0, -1).GetPolarAngle(),
-                1 * Math.PI,
+                -0.5 * Math.PI,
                 0.00001
             );
             Assert.AssertEqual(

@@ -233,11 +233,11 @@ namespace SimpleVectorMatrixPlayground.VectorMatrix
         }
 
         /// <summary>
-        /// Measured as Vector3's azimuthal angle, Math.Atan2(X, Y): (1, 0) gives pi/2.
+        /// Measured as in GetVectorFromPolar, from +X counter-clockwise: (1, 0) gives 0.
         /// </summary>
         public double GetPolarAngle()
         {
-            return Math.Atan2(X, Y);
+            return Math.Atan2(Y, X);
         }
 
         public override string ToString()
