@@ -385,14 +385,14 @@ namespace SimpleVectorMatrixPlayground.Tests
 
             // A vector on the Z axis has zero X and Y, and the expected azimuth for it is 0.
             Assert.AssertEqual(Vector3.Create(0, 0, 1).GetAzimuthalAngle(), 0, 0.00001);
-            // Azimuth is measured from +Y toward +X, so +Y gives 0 and +X gives π/2.
-            Assert.AssertEqual(Vector3.Create(0, 1, 0).GetAzimuthalAngle(), 0, 0.00001);
-            Assert.AssertEqual(Vector3.Create(1, 0, 0).GetAzimuthalAngle(), 0.5 * Math.PI, 0.00001);
-            Assert.AssertEqual(Vector3.Create(-1, 0, 0).GetAzimuthalAngle(), -0.5 * Math.PI, 0.00001);
-            Assert.AssertEqual(Vector3.Create(0, -1, 0).GetAzimuthalAngle(), Math.PI, 0.00001);
+            // Azimuth is measured from +X toward +Y, so +X gives 0 and +Y gives π/2.
+            Assert.AssertEqual(Vector3.Create(0, 1, 0).GetAzimuthalAngle(), 0.5 * Math.PI, 0.00001);
+            Assert.AssertEqual(Vector3.Create(1, 0, 0).GetAzimuthalAngle(), 0, 0.00001);
+            Assert.AssertEqual(Vector3.Create(-1, 0, 0).GetAzimuthalAngle(), Math.PI, 0.00001);
+            Assert.AssertEqual(Vector3.Create(0, -1, 0).GetAzimuthalAngle(), -0.5 * Math.PI, 0.00001);
             Assert.AssertEqual(Vector3.Create(1, 1, 0).GetAzimuthalAngle(), 0.25 * Math.PI, 0.00001);
-            Assert.AssertEqual(Vector3.Create(-1, 1, 0).GetAzimuthalAngle(), -0.25 * Math.PI, 0.00001);
-            Assert.AssertEqual(Vector3.Create(1, -1, 0).GetAzimuthalAngle(), 0.75 * Math.PI, 0.00001);
+            Assert.AssertEqual(Vector3.Create(-1, 1, 0).GetAzimuthalAngle(), 0.75 * Math.PI, 0.00001);
+            Assert.AssertEqual(Vector3.Create(1, -1, 0).GetAzimuthalAngle(), -0.25 * Math.PI, 0.00001);
             // The azimuth ignores Z, so (1,1,1) and (2,2,2) share the π/4 of (1,1,0).
             Assert.AssertEqual(Vector3.Create(1, 1, 1).GetAzimuthalAngle(), 0.25 * Math.PI, 0.00001);
             Assert.AssertEqual(Vector3.Create(2, 2, 2).GetAzimuthalAngle(), 0.25 * Math.PI, 0.00001);

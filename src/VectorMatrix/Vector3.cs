@@ -386,7 +386,7 @@ namespace SimpleVectorMatrixPlayground.VectorMatrix
 
         public static double GetAzimuthalAngle(Vector3 v)
         {
-            return Math.Atan2(v.X, v.Y);
+            return Math.Atan2(v.Y, v.X);
         }
 
         public double GetAzimuthalAngle()
