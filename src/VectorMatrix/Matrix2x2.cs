@@ -231,9 +231,13 @@ namespace SimpleVectorMatrixPlayground.VectorMatrix
 
         public override int GetHashCode()
         {
-            // Based on reference identity, as in Vector3, so two equal matrices can have different
-            // hash codes.
-            return base.GetHashCode();
+            HashCode hash = new HashCode();
+            for (int index = 0; index < 4; index++)
+            {
+                hash.Add(this[index]);
+            }
+
+            return hash.ToHashCode();
         }
 
         public static bool operator!=(Matrix2x2 a, Matrix2x2 b)

@@ -425,9 +425,7 @@ namespace SimpleVectorMatrixPlayground.VectorMatrix
 
         public override int GetHashCode()
         {
-            // Based on reference identity, so two equal vectors can have different hash codes;
-            // hashed collections will not treat them as the same key.
-            return base.GetHashCode();
+            return HashCode.Combine(X, Y, Z);
         }
 
         public static bool operator!=(Vector3 a, Vector3 b)
