@@ -30,11 +30,11 @@ namespace SimpleVectorMatrixPlayground
         {
             // The suites run in this order, and the summary lists them in the order they were
             // added.
-            Vector2Tests vertex2Tests = new Vector2Tests(this);
-            vertex2Tests.Run();
+            Vector2Tests vector2Tests = new Vector2Tests(this);
+            vector2Tests.Run();
 
-            Vector3Tests vertex3Tests = new Vector3Tests(this);
-            vertex3Tests.Run();
+            Vector3Tests vector3Tests = new Vector3Tests(this);
+            vector3Tests.Run();
 
             Mat2x2Tests matrix2x2Tests = new Mat2x2Tests(this);
             matrix2x2Tests.Run();
