@@ -136,20 +136,16 @@ namespace SimpleVectorMatrixPlayground.Tests
             }
         }
 
-        /// <summary>
-        /// Despite the parameter names, the failure message prints the first argument as actual and
-        /// the second as expected.
-        /// </summary>
-        public void AssertEqual(Matrix2x2 m22Exp, Matrix2x2 m22Act)
+        public void AssertEqual(Matrix2x2 m22Act, Matrix2x2 m22Exp)
         {
-            if (m22Exp[0, 0] == m22Act[0, 0] && m22Exp[0, 1] == m22Act[0, 1] && m22Exp[1, 0] == m22Act[1, 0] && m22Exp[1, 1] == m22Act[1, 1])
+            if (m22Act[0, 0] == m22Exp[0, 0] && m22Act[0, 1] == m22Exp[0, 1] && m22Act[1, 0] == m22Exp[1, 0] && m22Act[1, 1] == m22Exp[1, 1])
             {
                 testHandler.TestStepSuccess();
             }
             else
             {
                 testHandler.TestStepFail("AssertEqual: Actual values " + Environment.NewLine +
-                    m22Exp + "Expected values: " + Environment.NewLine + m22Act);
+                    m22Act + "Expected values: " + Environment.NewLine + m22Exp);
             }
         }
 
@@ -174,18 +170,18 @@ namespace SimpleVectorMatrixPlayground.Tests
             }
         }
 
-        public void AssertEqual(Matrix3x3 m33Exp, Matrix3x3 m33Act)
+        public void AssertEqual(Matrix3x3 m33Act, Matrix3x3 m33Exp)
         {
-            if (m33Exp[0, 0] == m33Act[0, 0] && m33Exp[0, 1] == m33Act[0, 1] && m33Exp[0, 2] == m33Act[0, 2] &&
-                m33Exp[1, 0] == m33Act[1, 0] && m33Exp[1, 1] == m33Act[1, 1] && m33Exp[1, 2] == m33Act[1, 2] &&
-                m33Exp[2, 0] == m33Act[2, 0] && m33Exp[2, 1] == m33Act[2, 1] && m33Exp[2, 2] == m33Act[2, 2])
+            if (m33Act[0, 0] == m33Exp[0, 0] && m33Act[0, 1] == m33Exp[0, 1] && m33Act[0, 2] == m33Exp[0, 2] &&
+                m33Act[1, 0] == m33Exp[1, 0] && m33Act[1, 1] == m33Exp[1, 1] && m33Act[1, 2] == m33Exp[1, 2] &&
+                m33Act[2, 0] == m33Exp[2, 0] && m33Act[2, 1] == m33Exp[2, 1] && m33Act[2, 2] == m33Exp[2, 2])
             {
                 testHandler.TestStepSuccess();
             }
             else
             {
                 testHandler.TestStepFail("AssertEqual: Actual values " + Environment.NewLine +
-                    m33Exp + "Expected values: " + Environment.NewLine + m33Act);
+                    m33Act + "Expected values: " + Environment.NewLine + m33Exp);
             }
         }
 
@@ -193,18 +189,18 @@ namespace SimpleVectorMatrixPlayground.Tests
         /// Every one of the nine entries must differ by less than epsilon; a single entry outside
         /// the tolerance fails the whole step.
         /// </summary>
-        public void AssertEqual(Matrix3x3 m33Exp, Matrix3x3 m33Act, double epsilon)
+        public void AssertEqual(Matrix3x3 m33Act, Matrix3x3 m33Exp, double epsilon)
         {
-            if (Math.Abs(m33Exp[0, 0] - m33Act[0, 0]) < epsilon && Math.Abs(m33Exp[0, 1] - m33Act[0, 1]) < epsilon && Math.Abs(m33Exp[0, 2] - m33Act[0, 2]) < epsilon &&
-                Math.Abs(m33Exp[1, 0] - m33Act[1, 0]) < epsilon && Math.Abs(m33Exp[1, 1] - m33Act[1, 1]) < epsilon && Math.Abs(m33Exp[1, 2] - m33Act[1, 2]) < epsilon &&
-                Math.Abs(m33Exp[2, 0] - m33Act[2, 0]) < epsilon && Math.Abs(m33Exp[2, 1] - m33Act[2, 1]) < epsilon && Math.Abs(m33Exp[2, 2] - m33Act[2, 2]) < epsilon)
+            if (Math.Abs(m33Act[0, 0] - m33Exp[0, 0]) < epsilon && Math.Abs(m33Act[0, 1] - m33Exp[0, 1]) < epsilon && Math.Abs(m33Act[0, 2] - m33Exp[0, 2]) < epsilon &&
+                Math.Abs(m33Act[1, 0] - m33Exp[1, 0]) < epsilon && Math.Abs(m33Act[1, 1] - m33Exp[1, 1]) < epsilon && Math.Abs(m33Act[1, 2] - m33Exp[1, 2]) < epsilon &&
+                Math.Abs(m33Act[2, 0] - m33Exp[2, 0]) < epsilon && Math.Abs(m33Act[2, 1] - m33Exp[2, 1]) < epsilon && Math.Abs(m33Act[2, 2] - m33Exp[2, 2]) < epsilon)
             {
                 testHandler.TestStepSuccess();
             }
             else
             {
                 testHandler.TestStepFail("AssertEqual: Actual values " + Environment.NewLine +
-                    m33Exp + "Expected values: " + Environment.NewLine + m33Act);
+                    m33Act + "Expected values: " + Environment.NewLine + m33Exp);
             }
         }
 
