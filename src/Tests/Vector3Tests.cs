@@ -34,7 +34,7 @@ namespace SimpleVectorMatrixPlayground.Tests
             RunNegateTests();
             RunInterpolationTests();
             RunAbsOrthogonalColinearTests();
-            RunRotatationTests();
+            RunRotationTests();
             RunScalingTests();
             RunProjectionTests();
             RunSphericalCoordsTests();
@@ -272,7 +272,7 @@ namespace SimpleVectorMatrixPlayground.Tests
             testHandler.TestGroupEnd();
         }
 
-        private void RunRotatationTests()
+        private void RunRotationTests()
         {
             testHandler.TestGroupStart("Rotations");
 
