@@ -302,39 +302,39 @@ namespace SimpleVectorMatrixPlayground.Tests
                 -25
             );
 
-            // AcosRad(1 / sqrt(2)) = 0.7853981633974483
+            // AcosRad(1 / sqrt(2)) = Math.PI / 4
 
             // the magnitude is taken into account
             Assert.AssertEqual(
                 Vector2.DotProduct(Vector2.Create(1, 1), Vector2.Create(1, 0)),
-                Math.Sqrt(2) * 1 * Math.Cos(0.7853981633974483),
+                Math.Sqrt(2) * 1 * Math.Cos(Math.PI / 4),
                 0.0001
             );
             Assert.AssertEqual(
                 Vector2.DotProduct(Vector2.Create(1, 1), Vector2.Create(0, 1)),
-                Math.Sqrt(2) * 1 * Math.Cos(0.7853981633974483),
+                Math.Sqrt(2) * 1 * Math.Cos(Math.PI / 4),
                 0.0001
             );
             // When the angle between the vectors is 135°, the cosine is negative, so the dot
             // product is -1.
             Assert.AssertEqual(
                 Vector2.DotProduct(Vector2.Create(-1, -1), Vector2.Create(1, 0)),
-                -Math.Sqrt(2) * 1 * Math.Cos(0.7853981633974483),
+                -Math.Sqrt(2) * 1 * Math.Cos(Math.PI / 4),
                 0.0001
             );
             Assert.AssertEqual(
                 Vector2.DotProduct(Vector2.Create(-1, -1), Vector2.Create(0, 1)),
-                -Math.Sqrt(2) * 1 * Math.Cos(0.7853981633974483),
+                -Math.Sqrt(2) * 1 * Math.Cos(Math.PI / 4),
                 0.0001
             );
             Assert.AssertEqual(
                 Vector2.DotProduct(Vector2.Create(-1, -1), Vector2.Create(-1, 0)),
-                Math.Sqrt(2) * 1 * Math.Cos(0.7853981633974483),
+                Math.Sqrt(2) * 1 * Math.Cos(Math.PI / 4),
                 0.0001
             );
             Assert.AssertEqual(
                 Vector2.DotProduct(Vector2.Create(-1, -1), Vector2.Create(0, -1)),
-                Math.Sqrt(2) * 1 * Math.Cos(0.7853981633974483),
+                Math.Sqrt(2) * 1 * Math.Cos(Math.PI / 4),
                 0.0001
             );
 

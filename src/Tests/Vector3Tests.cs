@@ -279,39 +279,39 @@ namespace SimpleVectorMatrixPlayground.Tests
             Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateX(0), Vector3.Create(2, 2, 2), 0.00001);
             // A full turn of 2π must return the start vector; sine and cosine are not exact at 2π,
             // hence the tolerance on every rotation check.
-            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateX(6.283185307179586), Vector3.Create(2, 2, 2), 0.00001);
-            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateX(3.1415926535897931), Vector3.Create(2, -2, -2), 0.00001);
-            Assert.AssertEqual(Vector3.Create(-2, 3, 3).RotateX(3.1415926535897931), Vector3.Create(-2, -3, -3), 0.00001);
+            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateX(2 * Math.PI), Vector3.Create(2, 2, 2), 0.00001);
+            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateX(Math.PI), Vector3.Create(2, -2, -2), 0.00001);
+            Assert.AssertEqual(Vector3.Create(-2, 3, 3).RotateX(Math.PI), Vector3.Create(-2, -3, -3), 0.00001);
             // Positive angle about X turns +Y toward +Z, matching a right-handed rotation.
-            Assert.AssertEqual(Vector3.Create(5, 1, 0).RotateX(1.5707963267948966), Vector3.Create(5, 0, 1), 0.00001);
-            Assert.AssertEqual(Vector3.Create(5, 1, 0).RotateX(-1.5707963267948966), Vector3.Create(5, 0, -1), 0.00001);
-            Assert.AssertEqual(Vector3.Create(5, 1, 0).RotateX(3.1415926535897931), Vector3.Create(5, -1, 0), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 1, 0).RotateX(Math.PI / 2), Vector3.Create(5, 0, 1), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 1, 0).RotateX(-Math.PI / 2), Vector3.Create(5, 0, -1), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 1, 0).RotateX(Math.PI), Vector3.Create(5, -1, 0), 0.00001);
 
             Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateY(0), Vector3.Create(2, 2, 2), 0.00001);
-            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateY(6.283185307179586), Vector3.Create(2, 2, 2), 0.00001);
-            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateY(3.1415926535897931), Vector3.Create(-2, 2, -2), 0.00001);
+            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateY(2 * Math.PI), Vector3.Create(2, 2, 2), 0.00001);
+            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateY(Math.PI), Vector3.Create(-2, 2, -2), 0.00001);
             // Positive angle about Y turns +X toward -Z, the right-handed convention for this
             // axis.
-            Assert.AssertEqual(Vector3.Create(1, 0, 0).RotateY(1.5707963267948966), Vector3.Create(0, 0, -1), 0.00001);
-            Assert.AssertEqual(Vector3.Create(0, 0, -1).RotateY(1.5707963267948966), Vector3.Create(-1, 0, 0), 0.00001);
-            Assert.AssertEqual(Vector3.Create(-1, 0, 0).RotateY(3.1415926535897931), Vector3.Create(1, 0, 0), 0.00001);
-            Assert.AssertEqual(Vector3.Create(5, 5, 1).RotateY(1.5707963267948966), Vector3.Create(1, 5, -5), 0.00001);
-            Assert.AssertEqual(Vector3.Create(5, 5, 1).RotateY(-1.5707963267948966), Vector3.Create(-1, 5, 5), 0.00001);
-            Assert.AssertEqual(Vector3.Create(5, 5, 1).RotateY(3.1415926535897931), Vector3.Create(-5, 5, -1), 0.00001);
+            Assert.AssertEqual(Vector3.Create(1, 0, 0).RotateY(Math.PI / 2), Vector3.Create(0, 0, -1), 0.00001);
+            Assert.AssertEqual(Vector3.Create(0, 0, -1).RotateY(Math.PI / 2), Vector3.Create(-1, 0, 0), 0.00001);
+            Assert.AssertEqual(Vector3.Create(-1, 0, 0).RotateY(Math.PI), Vector3.Create(1, 0, 0), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 5, 1).RotateY(Math.PI / 2), Vector3.Create(1, 5, -5), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 5, 1).RotateY(-Math.PI / 2), Vector3.Create(-1, 5, 5), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 5, 1).RotateY(Math.PI), Vector3.Create(-5, 5, -1), 0.00001);
             // Rotating (1,1,1) by -π/4 about Y moves the X component into Z: x becomes 0 and z
             // becomes sqrt(1² + 1²) = sqrt(2), while y is untouched.
-            Assert.AssertEqual(Vector3.Create(1, 1, 1).RotateY(-0.7853981633974483), Vector3.Create(0, 1, Math.Sqrt(2)), 0.00001);
+            Assert.AssertEqual(Vector3.Create(1, 1, 1).RotateY(-Math.PI / 4), Vector3.Create(0, 1, Math.Sqrt(2)), 0.00001);
 
             Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateZ(0), Vector3.Create(2, 2, 2), 0.00001);
-            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateZ(6.283185307179586), Vector3.Create(2, 2, 2), 0.00001);
-            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateZ(3.1415926535897931), Vector3.Create(-2, -2, 2), 0.00001);
+            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateZ(2 * Math.PI), Vector3.Create(2, 2, 2), 0.00001);
+            Assert.AssertEqual(Vector3.Create(2, 2, 2).RotateZ(Math.PI), Vector3.Create(-2, -2, 2), 0.00001);
             // Positive angle about Z turns +X toward +Y.
-            Assert.AssertEqual(Vector3.Create(1, 0, 0).RotateZ(1.5707963267948966), Vector3.Create(0, 1, 0), 0.00001);
-            Assert.AssertEqual(Vector3.Create(0, 1, 0).RotateZ(1.5707963267948966), Vector3.Create(-1, 0, 0), 0.00001);
-            Assert.AssertEqual(Vector3.Create(-1, 0, 0).RotateZ(1.5707963267948966), Vector3.Create(0, -1, 0), 0.00001);
-            Assert.AssertEqual(Vector3.Create(5, 1, 5).RotateZ(1.5707963267948966), Vector3.Create(-1, 5, 5), 0.00001);
-            Assert.AssertEqual(Vector3.Create(5, 1, 5).RotateZ(-1.5707963267948966), Vector3.Create(1, -5, 5), 0.00001);
-            Assert.AssertEqual(Vector3.Create(5, 1, 5).RotateZ(3.1415926535897931), Vector3.Create(-5, -1, 5), 0.00001);
+            Assert.AssertEqual(Vector3.Create(1, 0, 0).RotateZ(Math.PI / 2), Vector3.Create(0, 1, 0), 0.00001);
+            Assert.AssertEqual(Vector3.Create(0, 1, 0).RotateZ(Math.PI / 2), Vector3.Create(-1, 0, 0), 0.00001);
+            Assert.AssertEqual(Vector3.Create(-1, 0, 0).RotateZ(Math.PI / 2), Vector3.Create(0, -1, 0), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 1, 5).RotateZ(Math.PI / 2), Vector3.Create(-1, 5, 5), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 1, 5).RotateZ(-Math.PI / 2), Vector3.Create(1, -5, 5), 0.00001);
+            Assert.AssertEqual(Vector3.Create(5, 1, 5).RotateZ(Math.PI), Vector3.Create(-5, -1, 5), 0.00001);
 
             testHandler.TestGroupEnd();
         }
