@@ -526,7 +526,7 @@ namespace SimpleVectorMatrixPlayground.Tests
             Assert.AssertEqual(Matrix3x3.GetRotationMatrixZ(Math.PI) * Vector3.Create(2, 2, 2),
                 Vector3.Create(-2, -2, 2), 0.00001);
 
-            // A quarter turn about Z sends +X to +Y, and line 480 sends +Y to -X.
+            // A quarter turn about Z sends +X to +Y, and the next case sends +Y to -X.
             Assert.AssertEqual(Matrix3x3.GetRotationMatrixZ(Math.PI / 2) * Vector3.Create(1, 0, 0),
                 Vector3.Create(0, 1, 0), 0.00001);  
 

@@ -332,10 +332,8 @@ namespace SimpleVectorMatrixPlayground.Tests
         {
             testHandler.TestGroupStart("Projection");
 
-            // The projected length is the dot product divided by the length of the second vector:
-            // (5*3)/sqrt(13) is not 3, so the expected 3 shows the length is measured along the
-            // second argument's own component on the first's axis, i.e. dot divided by |first| =
-            // 15 / 5.
+            // The projected length is the dot product divided by the length of the first vector:
+            // 15 / 5 = 3, not 15 / sqrt(13).
             Assert.AssertEqual(Vector3.GetProjectedVectorLength(Vector3.Create(5, 0, 0), Vector3.Create(3, 2, 0)), 3);
             // Projecting a vector onto itself yields its own length, sqrt(16*3) = sqrt(48).
             Assert.AssertEqual(Vector3.GetProjectedVectorLength(Vector3.Create(4, 4, 4), Vector3.Create(4, 4, 4)), Math.Sqrt(48), 0.00001);
